@@ -473,16 +473,16 @@ namespace Talvavio
 
                     case MESSAGE_FC.MESSAGE_FC_CONFIRMATION:
                         break;
-                    case MESSAGE_FC.MESSAGE_FC_EVENT_INFO_RESPONSE:
+                    case MESSAGE_FC.MESSAGE_FC_EVENT_INFO_RESP:
                         ProcessEventInfoResponse(header, (EventInfoResponse)payload);
                         break;
-                    case MESSAGE_FC.MESSAGE_FC_FIND_EVENT_RESPONSE:
+                    case MESSAGE_FC.MESSAGE_FC_FIND_EVENT_RESP:
                         ProcessFindEventResponse(header, (FindEventResponse)payload);
                         break;
-                    case MESSAGE_FC.MESSAGE_FC_REMTOTE_DISPLAY_VERSION_CHECK_RESPONSE:
+                    case MESSAGE_FC.MESSAGE_FC_REMOTE_DISPLAY_COMPATIBILITY_VERSION_RESP:
                         ProcessRemoteDisplayCompatibilityVersion(header, (RemoteDisplayVersionCheckResponse)payload);
                         break;
-                    case MESSAGE_FC.MESSAGE_FC_SSL_PAIRING_RESPONSE:
+                    case MESSAGE_FC.MESSAGE_FC_SSL_PAIRING_RESP:
                         ProcessPairingResponse(header, (SslPairingResponse)payload);
                         break;
                 }

@@ -235,13 +235,13 @@ namespace Talvavio
                 {
                     case MESSAGE_FC.MESSAGE_FC_CONFIRMATION:
                         break;
-                    case MESSAGE_FC.MESSAGE_FC_SSL_PAIRING:
+                    case MESSAGE_FC.MESSAGE_FC_SSL_PAIRING_RESP:
                         ProcessPairingResponse(header, (SslPairingResponse)data);
                         break;
-                    case MESSAGE_FC.MESSAGE_FC_REMOTE_DISPLAY_COMPATIBILITY_VERSION:
+                    case MESSAGE_FC.MESSAGE_FC_REMOTE_DISPLAY_COMPATIBILITY_VERSION_RESP:
                         ProcessRemoteDisplayCompatibilityVersion(header, (RemoteDisplayVersionCheckResponse)data);
                         break;
-                    case MESSAGE_FC.MESSAGE_FC_REMOTE_DISPLAY_PROFILES_REFRESH:
+                    case MESSAGE_FC.MESSAGE_FC_REMOTE_DISPLAY_PROFILES_REFRESH_RESP:
                         ProcessRemoteDisplayProfileRefreshResponse(header, (RemoteDisplayProfileRefreshResponse)data);
                         break;
                 }
