@@ -34,7 +34,8 @@ namespace Talvavio
         {
             // The link comes from localized text, so the address that opens follows the current
             // language.
-            Process.Start(LocalizationData.GetLocalizedText(TEXT.Zásady_ochrany_soukromí_odkaz));
+            // A web address opens through the shell.
+            Process.Start(new ProcessStartInfo(LocalizationData.GetLocalizedText(TEXT.Zásady_ochrany_soukromí_odkaz)) { UseShellExecute = true });
         }
 
         private void Button_Colors_Click(object sender, RoutedEventArgs e)

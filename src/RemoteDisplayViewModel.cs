@@ -32,6 +32,49 @@ namespace Talvavio
         private static RemoteDisplayViewModel instance = new RemoteDisplayViewModel();
         public static RemoteDisplayViewModel Instance =>  instance;
 
+        /// <summary>
+        /// Creates the collections, watches, display and commands. Nothing here may use
+        /// Application.Current or Instance: App's field initializer creates the instance before
+        /// the Application exists.
+        /// </summary>
+        private RemoteDisplayViewModel()
+        {
+            PortNames = new ObservableCollection<string>();
+            Errors = new ObservableCollection<string>();
+            CieEvents = new MyObservableCollection<EventItem>();
+            CieEventsNew = new List<EventItem>();
+            profiles = new MyObservableCollection<Profile>();
+            RefreshCieWorkers = new List<CieWorkerSimple>();
+            watch = new Stopwatch();
+            KeyHoldTime = new MyStopwatch(KeyHoldTimeMs);
+            RefreshEventsStopwatch = new MyStopwatch(eventsRefreshTimeoutMs);
+            DisplayBitmap = new RemoteDisplayDraw();
+            // The field is set, as the Filter setter refreshes EventsDataView, which the events
+            // page creates later.
+            filter = new string[EventFiltersCount];
+
+            TalvavioButtonBackgroundColor = RemoteDisplayDraw.TalvavioButtonBackgroundColorBright;
+            TalvavioBackgroundColor = RemoteDisplayDraw.TalvavioBackgroundColorBright;
+            TalvavioWhiteBackgroundColor = RemoteDisplayDraw.TalvavioWhiteBackgroundColorBright;
+            TalvavioTextColor = RemoteDisplayDraw.TalvavioTextColorBright;
+
+            ConnectCommand = new RelayCommand(RelayCommand.ConnectCommand_Execute, RelayCommand.ConnectCommand_CanExecute);
+            DisconnectCommand = new RelayCommand(RelayCommand.DisconnectCommand_Execute, RelayCommand.DisconnectCommand_CanExecute);
+            KeyCommand = new RelayCommand(RelayCommand.KeyCommand_Execute, RelayCommand.KeyCommand_CanExecute);
+            RefreshCommand = new RelayCommand(RelayCommand.RefreshCommand_Execute);
+            FullscreenCommand = new RelayCommand(RelayCommand.FullscreenCommand_Execute);
+            CopyLogToClipboardCommand = new RelayCommand(RelayCommand.CopyLogToClipboardCommand_Execute);
+            CopyEventsToClipboardCommand = new RelayCommand(RelayCommand.CopyEventsToClipboardCommand_Execute);
+            LanguageCommand = new RelayCommand(RelayCommand.LanguageCommand_Execute);
+            DownloadEventsCommand = new RelayCommand(RelayCommand.DownloadEventsCommand_Execute, RelayCommand.DownloadEventsCommand_CanExecute);
+            HelpCommand = new RelayCommand(RelayCommand.HelpCommand_Execute);
+            RefreshStatesCommand = new RelayCommand(RelayCommand.RefreshStatesCommand_Execute, RelayCommand.RefreshStatesCommand_CanExecute);
+            HideWrongVersionCommand = new RelayCommand(RelayCommand.HideWrongVersionCommand_Execute, RelayCommand.HideWrongVersionCommand_CanExecute);
+            AddProfileCommand = new RelayCommand(RelayCommand.AddProfileCommand_Execute);
+            DeleteProfileCommand = new RelayCommand(RelayCommand.DeleteProfileCommand_Execute);
+            EditProfileCommand = new RelayCommand(RelayCommand.EditProfileCommand_Execute);
+        }
+
         public InputBindingCollection InputBindings;
         
         private RemoteDisplayDraw displayBitmap;
@@ -127,6 +170,8 @@ namespace Talvavio
         public const string ConfigurationFileName = "WelraLia.ini";
         public const ushort maxErrorLogItems = 100;
         public const byte EventFiltersCount = 3;
+        // The panel's event history holds MAX_EVENTS_RAM positions.
+        public const int EVENTS_MAX_COUNT = CieMessageClass.MAX_EVENTS_RAM;
         public const byte KeyHoldTimeMs = 100;
 
         public ChangeMainContentDelegate ChangeMainContent;
@@ -718,6 +763,12 @@ namespace Talvavio
                             SelectedProfile = p;
                             break;
                         }
+                    }
+                    // A profile that is not there yet is added and selected.
+                    if (!found)
+                    {
+                        Profiles.Add(profile);
+                        SelectedProfile = profile;
                     }
                 }
             }

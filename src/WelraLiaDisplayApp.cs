@@ -51,6 +51,11 @@ public partial class App : Application
 
             base.OnStartup(e);
 
+            // Here and not in the view model's constructor, which runs before the Application
+            // exists: Init first (timers, ports), then the configuration and profiles.
+            ViewModel.RemoteDisplayViewModelInit();
+            ViewModel.LoadConfiguration();
+
             var currentWindow = new RemoteDisplayWindow();
             currentWindow.Show();
 
