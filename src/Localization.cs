@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace Talvavio
 {
     /// <summary>
@@ -161,14 +158,10 @@ namespace Talvavio
         }
 
         /// <summary>
-        /// Forgets the texts looked up so far and tells the bound texts to read them again.
+        /// Tells the bound texts to read them again.
         /// </summary>
         public static void ClearLocalizationCache()
         {
-            lock (LocalizationData.Cache)
-            {
-                LocalizationData.Cache.Clear();
-            }
             LocalizationData.Instance.OnPropertyChanged("");
         }
     }
@@ -180,19 +173,9 @@ namespace Talvavio
     {
         public static LocalizationData Instance { get; } = new LocalizationData();
 
-        internal static readonly Dictionary<TEXT, string> Cache = new Dictionary<TEXT, string>();
-
         public static string GetLocalizedText(TEXT text)
         {
-            lock (Cache)
-            {
-                if (!Cache.TryGetValue(text, out string value))
-                {
-                    value = GetLocalizedTextLanguage(text, LocalizationExtension.Language);
-                    Cache[text] = value;
-                }
-                return value;
-            }
+            return GetLocalizedTextLanguage(text, LocalizationExtension.Language);
         }
 
         public static string GetLocalizedTextLanguage(TEXT text, LANGUAGE language)

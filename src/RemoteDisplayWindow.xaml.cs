@@ -83,11 +83,10 @@ namespace Talvavio
         }
 
         /// <summary>
-        /// The bound texts read LocalizationData again; the port list holds localized entries.
+        /// The port list holds localized entries; the bound texts follow the language by themselves.
         /// </summary>
         private void LanguageChangedHandler(object sender, EventArgs e)
         {
-            LocalizationExtension.ClearLocalizationCache();
             ViewModel.RefreshPorts();
         }
 

@@ -29,10 +29,7 @@ namespace Talvavio
 
         public void ClosePort()
         {
-            if (port.IsOpen)
-            {
-                port.Close();
-            }
+            port.Close();
         }
 
         public void SendData(byte[] buffer, int offset, int count)

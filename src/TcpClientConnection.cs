@@ -38,7 +38,6 @@ namespace Talvavio
 
         public bool OpenPort()
         {
-            ClosePort();
             client = new TcpClient
             {
                 ReceiveTimeout = UniversalConnection.ReadWriteTcpTimeoutMs,
