@@ -94,8 +94,9 @@ namespace Talvavio
                 return;
             }
             var colHeader = header.Column.Header as CustomColHeader;
-            // The property shown in the column, else the header's ColumnName.
-            string column = (header.Column.DisplayMemberBinding as Binding)?.Path.Path ?? colHeader?.ColumnName;
+            // The property shown in the column, else the header's Tag (the sort key of a templated
+            // column), else its ColumnName.
+            string column = (header.Column.DisplayMemberBinding as Binding)?.Path.Path ?? colHeader?.Tag as string ?? colHeader?.ColumnName;
             if (column == null)
             {
                 return;

@@ -33,6 +33,9 @@ namespace Talvavio
         public string Port => GetLocalizedText(TEXT.Port);
         public string Typp_Spojeni => GetLocalizedText(TEXT.Typ_spojení);
         public string Pripojit => GetLocalizedText(TEXT.Připojit);
+        public string Vybrat_COM => GetLocalizedText(TEXT.Typ_spojení);
+        public string Prenos_Heslo_ => GetLocalizedText(TEXT.Externí_přístupový_kód);
+        public string Prenos_Heslo => GetLocalizedText(TEXT.Párovací_klíč);
 
         // LED labels of the classic view
         public string POŽÁR => GetLocalizedText(TEXT.POŽÁR);

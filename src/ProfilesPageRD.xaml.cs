@@ -26,8 +26,8 @@ namespace Talvavio
         }
 
         /// <summary>
-        /// An empty search matches every profile. The name is lowercased before comparison, while
-        /// the search text is used as passed in.
+        /// An empty search matches every profile. The name and the search text are lowercased
+        /// before comparison.
         /// </summary>
         private bool ProfilesFilter(object item, string textSearch)
         {
@@ -35,7 +35,7 @@ namespace Talvavio
             bool result = true;
             if (textSearch != "")
             {
-                result &= profile.Name.ToLower().Contains(textSearch);
+                result &= profile.Name.ToLower().Contains(textSearch.ToLower());
             }
             return result;
         }

@@ -417,6 +417,14 @@ namespace Talvavio
         // kolekce zachycenych chyb, zdroj seznamu vyhledanych chyb v LOGu
         public ObservableCollection<string> Errors { get; set; }
 
+        // The last line that the log wrote, shown under the profile list
+        private string stateLine = "";
+        public string StateLine
+        {
+            get => stateLine;
+            private set => SetProperty(ref stateLine, value);
+        }
+
         private bool showLog;
         public bool ShowLog { get => showLog;
             set
@@ -791,6 +799,7 @@ namespace Talvavio
             MyDispatcher.BeginInvokeOnMainThread(() =>
             {
                 Errors.Add(item.Text);
+                StateLine = item.Text;
                 // The list is capped at maxErrorLogItems (100) by removing from the front. The
                 // 101st entry drops the oldest one.
                 while (Errors.Count > maxErrorLogItems)

@@ -35,6 +35,8 @@ namespace Talvavio
 
         private void ExternalPasswordChanged(object sender, RoutedEventArgs e)
         {
+            // The watermark shows only while the box is empty.
+            PasswordWatermark.Visibility = PasswordBox.Password.Length == 0 ? Visibility.Visible : Visibility.Collapsed;
             if ((DataContext != null) && (ViewModel.SelectedProfile != null))
             {
                 // Text that is not an int, for example "abc" or a value above int.MaxValue, parses
@@ -45,6 +47,7 @@ namespace Talvavio
         }
         private void PairingKeyChanged(object sender, RoutedEventArgs e)
         {
+            PairingKeyWatermark.Visibility = PairingKeyBox.Password.Length == 0 ? Visibility.Visible : Visibility.Collapsed;
             if ((DataContext != null) && (ViewModel.SelectedProfile != null))
             {
                 ViewModel.SelectedProfile.PairingKey = ((PasswordBox)sender).Password;
