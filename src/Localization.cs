@@ -129,6 +129,16 @@ namespace Talvavio
         Nastavení_profilu = 121,
         Světlý_režim = 122,
         Tmavý_režim = 123,
+        Systémová_porucha = 124,
+        Porucha_sběrnice = 125,
+        Externí_siréna = 126,
+        Nebezpečí = 127,
+        Chyba = 128,
+        Zkouška = 129,
+        Obecná_porucha = 130,
+        Porucha_dohledu = 131,
+        Porucha_propojení = 132,
+        Nápověda_klávesnice = 133,
     }
 
     /// <summary>

@@ -1,3 +1,6 @@
+using System;
+using System.Windows.Media;
+
 namespace Talvavio
 {
     /// <summary>
@@ -44,6 +47,29 @@ namespace Talvavio
         public string TEST => GetLocalizedText(TEXT.TEST);
         public string PORUCHA => GetLocalizedText(TEXT.PORUCHA);
         public string SYSTÉMOVÁ => GetLocalizedText(TEXT.SYSTÉMOVÁ);
+
+        // Tiles of the classic view: the label and the tile's colour
+        private static readonly Brush TileBrush = new SolidColorBrush(Color.FromArgb(0xFF, 0xFF, 0x5F, 0x00));
+        public Tuple<string, Brush> SystemError => Tile(TEXT.Systémová_porucha, TileBrush);
+        public Tuple<string, Brush> BusError => Tile(TEXT.Porucha_sběrnice, TileBrush);
+        public Tuple<string, Brush> ExternalBell => Tile(TEXT.Externí_siréna, TileBrush);
+        public Tuple<string, Brush> Danger => Tile(TEXT.Nebezpečí, Brushes.Red);
+        public Tuple<string, Brush> Error => Tile(TEXT.Chyba, TileBrush);
+        public Tuple<string, Brush> Test => Tile(TEXT.Zkouška, TileBrush);
+        public Tuple<string, Brush> Fault => Tile(TEXT.Obecná_porucha, TileBrush);
+        public Tuple<string, Brush> SupervisionError => Tile(TEXT.Porucha_dohledu, TileBrush);
+        public Tuple<string, Brush> PropFault => Tile(TEXT.Porucha_propojení, TileBrush);
+        public string HelpText => GetLocalizedText(TEXT.Nápověda_klávesnice);
+
+        private static Tuple<string, Brush> Tile(TEXT text, Brush brush)
+        {
+            return Tuple.Create(GetLocalizedText(text), brush);
+        }
+
+        // EulaPageRD
+        public string EULA => GetLocalizedText(TEXT.EULA);
+        public string Přijmout => GetLocalizedText(TEXT.Přijmout);
+        public string Odmítnout => GetLocalizedText(TEXT.Odmítnout);
 
         // Profile settings
         public string Jméno_profilu => GetLocalizedText(TEXT.Jméno_profilu);

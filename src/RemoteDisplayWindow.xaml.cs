@@ -31,7 +31,7 @@ namespace Talvavio
 
         /// <summary>
         /// The language page until a language is chosen, then the EULA until it is accepted,
-        /// then the profiles.
+        /// then the classic view (which connects) when the program closed connected, else the profiles.
         /// </summary>
         public void CheckMandatoryPages()
         {
@@ -45,7 +45,7 @@ namespace Talvavio
             }
             else
             {
-                ChangeMainContent(Page.Profiles);
+                ChangeMainContent(ViewModel.WasConnected ? Page.Classic : Page.Profiles);
             }
         }
 

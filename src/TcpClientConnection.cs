@@ -73,7 +73,9 @@ namespace Talvavio
         }
 
         /// <summary>
-        /// One read is kept pending, so TLS data already decrypted is not left waiting.
+        /// One read is kept pending, so TLS data already decrypted is not left waiting. Once the
+        /// panel closes the link, the stream is closed, and later reads return null until
+        /// UniversalConnection restarts the port.
         /// </summary>
         public byte[] ReadPortData()
         {
@@ -90,6 +92,7 @@ namespace Talvavio
             pendingRead = null;
             if (count == 0)
             {
+                ClosePort();
                 throw new IOException(LocalizationData.GetLocalizedText(TEXT.Spojení_ukončeno));
             }
             byte[] data = new byte[count];

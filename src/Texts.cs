@@ -191,8 +191,21 @@ namespace Talvavio
       { "Nastavení profilu", "Profile setup", "Nastavenie profilu", "Profilbeállítások" }, // 121
       { "Světlý režim", "Bright mode", "Svetlý režim", "Világos mód" }, // 122
       { "Tmavý režim", "Dark mode", "Tmavý režim", "Sötét mód" }, // 123
+      { "Systémová porucha", "System fault", "Systémová porucha", "Rendszerhiba" }, // 124
+      { "Porucha sběrnice", "Bus fault", "Porucha zbernice", "Buszhiba" }, // 125
+      { "Externí siréna", "External bell", "Externá siréna", "Külső csengő" }, // 126
+      { "Nebezpečí", "Danger", "Nebezpečenstvo", "Veszély" }, // 127
+      { "Chyba", "Error", "Chyba", "Hiba" }, // 128
+      { "Zkouška", "Test", "Skúška", "Próba" }, // 129
+      { "Obecná porucha", "General fault", "Všeobecná porucha", "Általános hiba" }, // 130
+      { "Porucha dohledu", "Supervision fault", "Porucha dohľadu", "Felügyeleti hiba" }, // 131
+      { "Porucha propojení", "Interconnection fault", "Porucha prepojenia", "Összeköttetési hiba" }, // 132
+      { "Klávesnice: číslice 0 až 9 i na numerické klávesnici, F9 poplach, F10 bzučák, F11 reset, F12 siréna, Esc a Backspace zpět, šipky pohyb, Enter OK, * na numerické klávesnici hvězdička.",
+        "Keyboard: digits 0 to 9, also on the numeric keypad, F9 alarm, F10 buzzer, F11 reset, F12 siren, Esc and Backspace back, arrows move, Enter OK, numeric keypad * asterisk.",
+        "Klávesnica: číslice 0 až 9 aj na numerickej klávesnici, F9 poplach, F10 bzučiak, F11 reset, F12 siréna, Esc a Backspace späť, šípky pohyb, Enter OK, * na numerickej klávesnici hviezdička.",
+        "Billentyűzet: 0–9 számjegyek, a numerikus billentyűzeten is, F9 riasztás, F10 hangjelző, F11 visszaállítás, F12 sziréna, Esc és Backspace vissza, nyilak mozgás, Enter OK, numerikus * csillag." }, // 133
 
-				{ "", /*124*/ "", "", "" } // 124
+				{ "", /*134*/ "", "", "" } // 134
 
     }; // Text[,]
   }
