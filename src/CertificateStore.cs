@@ -169,14 +169,14 @@ namespace Talvavio
                 return true;
             }
             
-            // Check the host name here.
-            if(HostName!="" && certificate.Subject.Contains("CN="+HostName+",")==false)
+            // Check the host name here; the CN may be the subject's last part.
+            if(HostName!="" && (certificate.Subject+",").Contains("CN="+HostName+",")==false)
             {
                 sslPolicyErrors=SslPolicyErrors.RemoteCertificateNameMismatch;
             }
             
 		    // Do no allow this client to communicate with unauthenticated servers.
-		    if (sslPolicyErrors == SslPolicyErrors.RemoteCertificateNameMismatch || sslPolicyErrors == SslPolicyErrors.RemoteCertificateNotAvailable) {
+		    if ((sslPolicyErrors & (SslPolicyErrors.RemoteCertificateNameMismatch | SslPolicyErrors.RemoteCertificateNotAvailable)) != 0) {
                 Log.WriteErrorLine(LocalizationData.GetLocalizedText(TEXT.Chyba_SSL) + ": " + sslPolicyErrors.ToString());
 			    return false;
 		    }

@@ -563,8 +563,8 @@ namespace Talvavio
                     int move = 0;
                     switch (fieldInfo.FieldType.Name)
                     {
-                        // Only Byte, UInt16, Byte[], enums and nested value types are written.
-                        // Other types, including UInt32, are only logged and add no bytes.
+                        // Only Byte, UInt16, UInt32, Byte[], enums and nested value types are
+                        // written. Other types are only logged and add no bytes.
                         case "Byte":
                             WriteDataToList(new byte[] { (byte)fieldInfo.GetValue(s) });
                             move = 1;
@@ -576,6 +576,12 @@ namespace Talvavio
                             byte[] a = BitConverter.GetBytes(d);
                             WriteDataToList(a);
                             move = 2;
+                            break;
+                        case "UInt32":
+                            // Big-endian, as the reader reads UInt32.
+                            UInt32 dw = (UInt32)fieldInfo.GetValue(s);
+                            WriteDataToList(new byte[] { (byte)(dw >> 24), (byte)(dw >> 16), (byte)(dw >> 8), (byte)dw });
+                            move = 4;
                             break;
                         case "Byte[]":
                             {

@@ -132,7 +132,10 @@ namespace Talvavio
                 {
                     // A failure drops every queued message, so requests in flight are only
                     // repeated by the timer or the event stopwatch.
-                    outgoingMessages.Clear();
+                    lock (outgoingMessages)
+                    {
+                        outgoingMessages.Clear();
+                    }
                     Log.WriteExceptionLine(e);
                 }
             }
@@ -794,6 +797,7 @@ namespace Talvavio
                    }
                    else
                    {
+                       eventRequestRequestedPosition = 0xFFFF;
                        eventNewestRequest = false;
                    }
                });

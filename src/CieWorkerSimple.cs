@@ -143,7 +143,10 @@ namespace Talvavio
                 {
                     // After any exception the pending frames are dropped, so a frame is never
                     // resent after a failed send.
-                    outgoingMessages.Clear();
+                    lock (outgoingMessages)
+                    {
+                        outgoingMessages.Clear();
+                    }
                     Log.WriteExceptionLine(ex);
                 }
 

@@ -45,6 +45,7 @@ namespace Talvavio
         protected override void OnClosed(EventArgs e)
         {
             LocalizationExtension.ClearLocalizationCache();
+            base.OnClosed(e);
         }
     }
 }

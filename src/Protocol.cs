@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Talvavio
 {
     // Wire types of the panel protocol. CieMessageClass reads and writes the fields in declaration
-    // order; an enum field is one byte, and the writer writes no uint field.
+    // order; an enum field is one byte.
 
     /// <summary>
     /// Size of a byte[] or ushort[] field; a variable size stops one byte before the message end.

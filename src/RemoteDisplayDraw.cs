@@ -266,9 +266,9 @@ namespace Talvavio
             if (inversed > 0)
             {
                 int height = (byte)(22 - (font * 6));
-                // The inverted area includes the trailing gap column. Two 5-pixel characters from
-                // x 0 leave destinationX at 12, so columns 0..11 are inverted.
-                InvertRectPartial(startX, startY, destinationX - 1, destinationY + height - 1);
+                // The inverted area includes the trailing gap column, up to the right edge. Two
+                // 5-pixel characters from x 0 leave destinationX at 12, so columns 0..11 are inverted.
+                InvertRectPartial(startX, startY, Math.Min(destinationX - 1, bitmapWidth - 1), destinationY + height - 1);
             }
         }
 
@@ -322,7 +322,8 @@ namespace Talvavio
             }
             else
             {
-                fraction = 1000 * deltaX / deltaY * dx * dy;
+                // A single point, with both deltas zero, has no slope.
+                fraction = (deltaY == 0) ? 0 : 1000 * deltaX / deltaY * dx * dy;
                 x1 -= (fraction * y1 / 1000);
                 for (startY = y1; startY != y2; startY += dy)
                 {

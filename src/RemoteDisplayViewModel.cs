@@ -920,11 +920,14 @@ namespace Talvavio
             // call made while a refresh is running returns at once.
             Thread refreshProfilesStatesThread = new Thread(new ThreadStart(() =>
             {
-                if (IsProfileRefreshProcessing)
+                lock (RefreshCieWorkers)
                 {
-                    return;
+                    if (IsProfileRefreshProcessing)
+                    {
+                        return;
+                    }
+                    IsProfileRefreshProcessing = true;
                 }
-                IsProfileRefreshProcessing = true;
                 try
                 {
                     // Existing workers are stopped without a disconnect check before a new worker

@@ -99,8 +99,8 @@ namespace Talvavio
       { "Port uzavřen", "Port closed", "Port zatvorený", "Port zárva" }, // 29
       { "Port otevřen", "Port opened", "Port otvorený", "Megnyílt Port" }, // 30
       { "Port nelze otevřít", "Cannot open port", "Nepodarilo sa otvoriť port", "Nem lehet megnyitni a port" }, // 31
-      { "Chyba čtení dat", "Error reading data", "Chyba pri čítaní dát", "Sikerült adatot olvasni" }, // 32
-      { "Spojení navázáno", "Connected", "Typ spojenia", "A kapcsolat létrejött" }, // 33
+      { "Chyba čtení dat", "Error reading data", "Chyba pri čítaní dát", "Hiba az adatok olvasásakor" }, // 32
+      { "Spojení navázáno", "Connected", "Spojenie nadviazané", "A kapcsolat létrejött" }, // 33
       { "Chyba zápisu dat na port", "Error writing data", "Chyba pri zapisovaní údajov na port", "Írási hiba adatot a port" }, // 34
       { "Spojení ukončeno", "Connection lost", "Spojenie ukončené", "Kapcsolat megszűnik" }, // 35
       { "Filtry", "Filters", "Filtre", "Filter" }, // 36

@@ -135,7 +135,7 @@ namespace Talvavio
         }
 
         /// <summary>
-        /// Hand-encoded, as dateTime is a uint, which the writer does not write.
+        /// Hand-encoded; a position past the last event gets an empty item.
         /// </summary>
         private void SendEventInfo(ushort position)
         {

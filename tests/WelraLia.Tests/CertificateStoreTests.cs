@@ -25,13 +25,14 @@ namespace Talvavio.Tests
             throw new DirectoryNotFoundException("stubs/certs");
         }
 
-        private static bool Validate(X509Certificate2 certificate)
+        private static bool Validate(X509Certificate2 certificate, string hostName = "127.0.0.1",
+            SslPolicyErrors errors = SslPolicyErrors.RemoteCertificateChainErrors)
         {
             string saved = CertificateStore.HostName;
             try
             {
-                CertificateStore.HostName = "127.0.0.1";
-                return CertificateStore.ValidateCertificate(null, certificate, null, SslPolicyErrors.RemoteCertificateChainErrors);
+                CertificateStore.HostName = hostName;
+                return CertificateStore.ValidateCertificate(null, certificate, null, errors);
             }
             finally
             {
@@ -45,6 +46,32 @@ namespace Talvavio.Tests
             using X509Certificate2 server = X509Certificate2.CreateFromPem(File.ReadAllText(Path.Combine(CertsFolder(), "server.pem")));
 
             Assert.True(Validate(server));
+        }
+
+        /// <summary>
+        /// The bundled CA's certificate for this host, with the CN as the subject's only part.
+        /// </summary>
+        [Fact]
+        public void ValidateCertificate_CnOnlySubject_Accepted()
+        {
+            string certs = CertsFolder();
+            using X509Certificate2 ca = X509Certificate2.CreateFromPemFile(Path.Combine(certs, "ca.pem"), Path.Combine(certs, "ca.key"));
+            using RSA key = RSA.Create(2048);
+            CertificateRequest request = new CertificateRequest("CN=127.0.0.1", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            using X509Certificate2 server = request.Create(ca, ca.NotBefore, ca.NotAfter, new byte[] { 1, 2, 3, 4 });
+
+            Assert.True(Validate(server));
+        }
+
+        /// <summary>
+        /// With no host name, a name mismatch the platform reports together with chain errors.
+        /// </summary>
+        [Fact]
+        public void ValidateCertificate_PlatformNameMismatchWithChainErrors_Refused()
+        {
+            using X509Certificate2 server = X509Certificate2.CreateFromPem(File.ReadAllText(Path.Combine(CertsFolder(), "server.pem")));
+
+            Assert.False(Validate(server, "", SslPolicyErrors.RemoteCertificateNameMismatch | SslPolicyErrors.RemoteCertificateChainErrors));
         }
 
         [Fact]

@@ -179,6 +179,34 @@ namespace Talvavio.Tests
         }
 
         /// <summary>
+        /// A uint field is written big-endian in four bytes, as the reader reads it.
+        /// </summary>
+        [Fact]
+        public void WriteAndDecode_EventInfoResponseWithUint_RoundTrips()
+        {
+            Header header = new Header { frameControl = MESSAGE_FC.MESSAGE_FC_EVENT_INFO_RESP, lengthW = 5 + 8 + 82 + 14 + 2 + 1 };
+            EventInfoResponse item = new EventInfoResponse
+            {
+                position = 7,
+                dateTime = 0x12345678,
+                eventText = new byte[82],
+                addressText = new byte[14],
+                eventUserText = new byte[] { 0x41, 0 },
+            };
+            CieMessageClass message = new CieMessageClass();
+            message.WriteStructureToList(header, item);
+            byte[] frame = message.ToArray();
+            Assert.Equal(header.lengthW, frame.Length);
+            Assert.Equal(new byte[] { 0x12, 0x34, 0x56, 0x78 }, frame.Skip(8).Take(4));
+
+            Header decodedHeader = new Header();
+            object data = null;
+            Assert.True(CieMessageClass.DecodeMessage("test", frame, ref decodedHeader, ref data));
+            EventInfoResponse decoded = Assert.IsType<EventInfoResponse>(data);
+            Assert.Equal((item.position, item.dateTime), (decoded.position, decoded.dateTime));
+        }
+
+        /// <summary>
         /// Packs a 480-byte map, checks it shrank with lengthW and the PACKED flag, then unpacks it
         /// and checks the map, lengthW and type come back.
         /// </summary>
