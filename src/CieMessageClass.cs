@@ -135,7 +135,7 @@ namespace Talvavio
                                 move = 2;
                                 break;
                             case "UInt32":
-                                fieldInfo.SetValue(t, (UInt32)((((UInt32)source.ElementAt(position)) << 24) + (((UInt32)source.ElementAt(position + 1)) << 16) + (((UInt32)source.ElementAt(position + 2)) << 8) + ((UInt32)source.ElementAt(position + 3))));
+                                fieldInfo.SetValue(t, (((UInt32)source.ElementAt(position)) << 24) + (((UInt32)source.ElementAt(position + 1)) << 16) + (((UInt32)source.ElementAt(position + 2)) << 8) + ((UInt32)source.ElementAt(position + 3)));
                                 move = 4;
                                 break;
                             default:
@@ -148,7 +148,7 @@ namespace Talvavio
                                         if (sa.VariableSize)
                                         {
                                             // Pokud je velikost bufferu nebo zprávy vetší, vrací se daný počet v target její velikost  řídicí ústředny
-                                            elements = Math.Min(!sa.VariableSize ? sa.Size : sa.Size, source.Count - position - 1);
+                                            elements = Math.Min(sa.Size, source.Count - position - 1);
                                         }
 
                                         fieldInfo.SetValue(t, source.GetRange(position, elements).ToArray());
@@ -171,7 +171,7 @@ namespace Talvavio
                                     if (sa.VariableSize)
                                     {
                                         // Pokud je velikost bufferu nebo zprávy vetší, vrací se daný počet v target její velikost  řídicí ústředny
-                                        elements = Math.Min(!sa.VariableSize ? sa.Size : sa.Size, (source.Count - position - 1) / 2);
+                                        elements = Math.Min(sa.Size, (source.Count - position - 1) / 2);
                                     }
 
                                     ushort[] output = new ushort[elements];
@@ -200,13 +200,13 @@ namespace Talvavio
                                     if (sa.VariableSize)
                                     {
                                         // Pokud je velikost bufferu nebo zprávy vetší, vrací se daný počet v target její velikost  řídicí ústředny
-                                        elements = Math.Min(!sa.VariableSize ? sa.Size : sa.Size, (source.Count - position - 1) / 4);
+                                        elements = Math.Min(sa.Size, (source.Count - position - 1) / 4);
                                     }
 
                                     uint[] output = new uint[elements];
                                     for (int i = 0; i < elements; position += 4, i++)
                                     {
-                                        output[i] = (UInt32)((((UInt32)source.ElementAt(position)) << 24) + (((UInt32)source.ElementAt(position + 1)) << 16) + (((UInt32)source.ElementAt(position + 2)) << 8) + ((UInt32)source.ElementAt(position + 3)));
+                                        output[i] = (((UInt32)source.ElementAt(position)) << 24) + (((UInt32)source.ElementAt(position + 1)) << 16) + (((UInt32)source.ElementAt(position + 2)) << 8) + ((UInt32)source.ElementAt(position + 3));
                                     }
 
                                     fieldInfo.SetValue(t, output);
@@ -227,7 +227,7 @@ namespace Talvavio
                                     if (sa.VariableSize)
                                     {
                                         // Pokud je velikost bufferu nebo zprávy vetší, vrací se daný počet v target její velikost  řídicí ústředny
-                                        elements = Math.Min(!sa.VariableSize ? sa.Size : sa.Size, (source.Count - position - 1) / 7);
+                                        elements = Math.Min(sa.Size, (source.Count - position - 1) / 7);
                                     }
 
                                     CieEventStructure[] output = new CieEventStructure[elements];
@@ -243,7 +243,7 @@ namespace Talvavio
                                         // unlike the other multi-byte fields read here.
                                         output[i].address = new NetworkAddress(source.ElementAt(position) + (source.ElementAt(position + 1) << 8));
                                         position += 2;
-                                        output[i].eventNumber = (byte)source.ElementAt(position);
+                                        output[i].eventNumber = source.ElementAt(position);
                                         position += 1;
                                     }
 
@@ -335,9 +335,9 @@ namespace Talvavio
         /// Function for checking of read message in incoming buffer
         /// </summary>
         /// <param name="outbox"></param>
-        /// <param name="messageO"></param>
+        /// <param name="message"></param>
         /// <returns></returns>
-        public static bool CheckForMessageUniversal(String connectionText, ref List<byte> incoming, ref Object messageO)
+        public static bool CheckForMessageUniversal(String connectionText, ref List<byte> incoming, ref Object message)
         {
             // This needs more than HEADER_SIZE bytes buffered before it can read the length, so a
             // buffer holding exactly HEADER_SIZE bytes waits for more.
@@ -380,8 +380,7 @@ namespace Talvavio
                     continue;
                 }
 
-                byte [] a = incoming.GetRange(0, size).ToArray();
-                messageO = a;
+                message = incoming.GetRange(0, size).ToArray();
                 incoming.RemoveRange(0, size);
                 return true;
             }
@@ -393,110 +392,110 @@ namespace Talvavio
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        public static Boolean DecodeMessage(String connectionText, byte[] messageO, ref Header header, ref Object data)
+        public static Boolean DecodeMessage(String connectionText, byte[] message, ref Header header, ref Object data)
         {
             try
             {
-                List<byte> messageA = messageO.ToList<byte>();
+                List<byte> frame = message.ToList<byte>();
 
                 // Only the first HEADER_SIZE bytes are read as the header. The payload is read
                 // again from the full frame, starting at offset HEADER_SIZE.
-                ReadStructureFromList<Header>(ref header, messageA.GetRange(0, HEADER_SIZE));
+                ReadStructureFromList<Header>(ref header, frame.GetRange(0, HEADER_SIZE));
 
                 // Find Frame Control and convert in next order
                 data = null;
                 switch (header.frameControl)
                 {
                     case MESSAGE_FC.MESSAGE_FC_ADR_INFO_RESP_NADSTAVBA:
-                        data = PrepareMessage<AddressInfoResponse>(messageA);
+                        data = PrepareMessage<AddressInfoResponse>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_STATUS_NADSTAVBA:
-                        data = PrepareMessage<StatusMessageNadstavba>(messageA);
+                        data = PrepareMessage<StatusMessageNadstavba>(frame);
                         break;
 
                     case MESSAGE_FC.MESSAGE_FC_EMPTY:
-                        data = PrepareMessage<EmptyMessage>(messageA);
+                        data = PrepareMessage<EmptyMessage>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_REMOTE_DISPLAY_DATA:
                         // Typ
-                        data = PrepareMessage<RemoteDisplayData>(messageA);
+                        data = PrepareMessage<RemoteDisplayData>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_REMOTE_DISPLAY_STATUS_DATA:
-                        data = PrepareMessage<RemoteDisplayStatusData>(messageA);
+                        data = PrepareMessage<RemoteDisplayStatusData>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_CONFIRMATION:
-                        data = PrepareMessage<EmptyMessage>(messageA);
+                        data = PrepareMessage<EmptyMessage>(frame);
                         break;
 
                     case MESSAGE_FC.MESSAGE_FC_DIAGNOSTIC_EVENTS:
-                    case MESSAGE_FC.MESSAGE_FC_DIAGNOSTIC_EVENTSA:
-                        data = PrepareMessage<DiagnosticEventsResponse>(messageA);
+                    case MESSAGE_FC.MESSAGE_FC_DIAGNOSTIC_EVENTS_RESP:
+                        data = PrepareMessage<DiagnosticEventsResponse>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_EVENT_INFO:
-                        data = PrepareMessage<EventInfoRequest>(messageA);
+                        data = PrepareMessage<EventInfoRequest>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_EVENT_INFO_RESP:
-                        data = PrepareMessage<EventInfoResponse>(messageA);
+                        data = PrepareMessage<EventInfoResponse>(frame);
                         break;
 
                     case MESSAGE_FC.MESSAGE_FC_FIND_EVENT:
-                        data = PrepareMessage<FindEventRequest>(messageA);
+                        data = PrepareMessage<FindEventRequest>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_FIND_EVENT_RESP:
-                        data = PrepareMessage<FindEventResponse>(messageA);
+                        data = PrepareMessage<FindEventResponse>(frame);
                         break;
 
                     case MESSAGE_FC.MESSAGE_FC_REMOTE_DISPLAY_COMPATIBILITY_VERSION:
-                        data = PrepareMessage<RemoteDisplayVersionCheckRequest>(messageA);
+                        data = PrepareMessage<RemoteDisplayVersionCheckRequest>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_REMOTE_DISPLAY_COMPATIBILITY_VERSION_RESP:
-                        data = PrepareMessage<RemoteDisplayVersionCheckResponse>(messageA);
+                        data = PrepareMessage<RemoteDisplayVersionCheckResponse>(frame);
                         break;
 
                     case MESSAGE_FC.MESSAGE_FC_SSL_PAIRING:
-                        data = PrepareMessage<SslPairingRequest>(messageA);
+                        data = PrepareMessage<SslPairingRequest>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_SSL_PAIRING_RESP:
-                        data = PrepareMessage<SslPairingResponse>(messageA);
+                        data = PrepareMessage<SslPairingResponse>(frame);
                         break;
 
                     case MESSAGE_FC.MESSAGE_FC_FUNCTION:
-                        data = PrepareMessage<FunctionW>(messageA);
+                        data = PrepareMessage<FunctionW>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_FUNCTION_RESP:
-                        data = PrepareMessage<FunctionW>(messageA);
+                        data = PrepareMessage<FunctionW>(frame);
                         break;
 
                     case MESSAGE_FC.MESSAGE_FC_FUNCTION_DATA:
-                        data = PrepareMessage<FunctionDataRequest>(messageA);
+                        data = PrepareMessage<FunctionDataRequest>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_FUNCTION_DATA_RESP:
-                        data = PrepareMessage<FunctionDataResponse>(messageA);
+                        data = PrepareMessage<FunctionDataResponse>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_STATE_DATA_REQUEST:
-                        data = PrepareMessage<StateDataRequest>(messageA);
+                        data = PrepareMessage<StateDataRequest>(frame);
                         break;
 
                     case MESSAGE_FC.MESSAGE_FC_STATE_DATA:
                     case MESSAGE_FC.MESSAGE_FC_STATE_DATA_PROGRESSIVE_RESP:
-                        data = PrepareMessage<StateData>(messageA);
+                        data = PrepareMessage<StateData>(frame);
                         break;
 
                     case MESSAGE_FC.MESSAGE_FC_SEND_OUT_SMS_RESP:
-                        data = PrepareMessage<SmsResponse>(messageA);
+                        data = PrepareMessage<SmsResponse>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_REMOTE_DISPLAY_PROFILES_REFRESH:
-                        data = PrepareMessage<RemoteDisplayProfileRefreshRequest>(messageA);
+                        data = PrepareMessage<RemoteDisplayProfileRefreshRequest>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_REMOTE_DISPLAY_PROFILES_REFRESH_RESP:
-                        data = PrepareMessage<RemoteDisplayProfileRefreshResponse>(messageA);
+                        data = PrepareMessage<RemoteDisplayProfileRefreshResponse>(frame);
                         break;
 
                     case MESSAGE_FC.MESSAGE_FC_CONFIGURATION_IDENTIFICATION_RESP:
-                        data = PrepareMessage<ConfigurationIdentificationResponse>(messageA);
+                        data = PrepareMessage<ConfigurationIdentificationResponse>(frame);
                         break;
                     case MESSAGE_FC.MESSAGE_FC_CONFIGURATION_OPERATION_RESP:
-                        data = PrepareMessage<ConfigurationOperationResponse>(messageA);
+                        data = PrepareMessage<ConfigurationOperationResponse>(frame);
                         break;
                 }
 
@@ -559,7 +558,6 @@ namespace Talvavio
                     BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 foreach (FieldInfo fieldInfo in memberInfos)
                 {
-                    byte[] b = new byte[] { };
                     int move = 0;
                     switch (fieldInfo.FieldType.Name)
                     {
@@ -572,9 +570,7 @@ namespace Talvavio
                         case "UInt16":
                             // ReverseBytes plus little-endian BitConverter gives big-endian
                             // output, matching how the reader reads UInt16.
-                            UInt16 d = ReverseBytes((UInt16)(fieldInfo.GetValue(s)));
-                            byte[] a = BitConverter.GetBytes(d);
-                            WriteDataToList(a);
+                            WriteDataToList(BitConverter.GetBytes(ReverseBytes((UInt16)(fieldInfo.GetValue(s)))));
                             move = 2;
                             break;
                         case "UInt32":
@@ -588,18 +584,18 @@ namespace Talvavio
                                 sa = (SizeAttribute)Attribute.GetCustomAttribute(fieldInfo, typeof(SizeAttribute));
                                 if (sa != null)
                                 {
-                                    byte[] get = (byte[])fieldInfo.GetValue(s);
+                                    byte[] array = (byte[])fieldInfo.GetValue(s);
                                     int elements = sa.Size;
                                     if (sa.VariableSize)
                                     {
-                                        elements = Math.Min(!sa.VariableSize ? sa.Size : sa.Size, get.Length);
+                                        elements = Math.Min(sa.Size, array.Length);
                                     }
 
                                     move = elements;
                                     // The whole array is written whatever Size says, so the array
                                     // length decides the wire length. Only the returned position
                                     // uses the computed count.
-                                    WriteDataToList(get);
+                                    WriteDataToList(array);
                                     break;
                                 }
                                 else
@@ -617,11 +613,8 @@ namespace Talvavio
                             }
                             else if (fieldInfo.FieldType.IsValueType)
                             {
-                                // The uninitialized object is overwritten by the next line. The
-                                // nested struct's current value is what gets written.
-                                Object t = FormatterServices.GetUninitializedObject(fieldInfo.FieldType);
-                                t = fieldInfo.GetValue(s);
-                                position = WriteItemToList(t, position);
+                                // The nested struct's current value is written recursively.
+                                position = WriteItemToList(fieldInfo.GetValue(s), position);
                                 move = 0;
                             }
                             else
@@ -767,7 +760,7 @@ namespace Talvavio
 
                 // Fields take consecutive bit ranges starting from the least significant bit.
                 // After each field the source is shifted right by that field's width.
-                for (int i = 0; i < memberInfos.Length; source = (UInt32)(source >> sa.Size), i++)
+                for (int i = 0; i < memberInfos.Length; source >>= sa.Size, i++)
                 {
                     FieldInfo fieldInfo = memberInfos[i];
 
@@ -823,11 +816,11 @@ namespace Talvavio
                 return;
             }
 
-            byte[] output = new byte[480];
+            byte[] output = new byte[MAX_MASTER_MAP_SIZE];
             int j = 0, i = 0;
             type -= ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_PACKED;
 
-            while (j < 480 && i < data.Length)
+            while (j < MAX_MASTER_MAP_SIZE && i < data.Length)
             {
                 if (data[i] != PACK_CHARACTER)
                 {
@@ -866,7 +859,7 @@ namespace Talvavio
                         {
                             output[j] = character;
                             j++;
-                            if (!(j < 480))
+                            if (!(j < MAX_MASTER_MAP_SIZE))
                             {
                                 break;
                             }
@@ -879,7 +872,7 @@ namespace Talvavio
 
             // Unpacking grows the payload back to 480 bytes, so the declared length is raised by
             // 480 minus the packed bytes consumed. Example: 100 packed bytes consumed adds 380.
-            header.lengthW += (UInt16)(480 - i);
+            header.lengthW += (UInt16)(MAX_MASTER_MAP_SIZE - i);
             data = output;
         }
 
@@ -890,7 +883,7 @@ namespace Talvavio
         /// <param name="source"></param>
         protected static void PackSaveItem(ref byte[] temporary, ref int target, ref UInt16 actualChar, int count)
         {
-            if (target >= 480)
+            if (target >= MAX_MASTER_MAP_SIZE)
             {
                 return;
             }
@@ -919,16 +912,16 @@ namespace Talvavio
                 // One triple holds at most 258 repeats (0x03 + 0xFF). Longer runs are split here
                 // and the rest is written by the recursive call. Example: a run of 300 becomes
                 // 258, then 42.
-                int c1 = Math.Min(count, 0x03 + 0xFF);	// 258
+                int tripleCount = Math.Min(count, 0x03 + 0xFF);	// 258
 
                 temporary[target] = PACK_CHARACTER;
                 temporary[target + 1] = (byte)actualChar;
-                temporary[target + 2] = (byte)(c1 - 3);
+                temporary[target + 2] = (byte)(tripleCount - 3);
                 target = target + 3;
 
-                if (count - c1 > 0)
+                if (count - tripleCount > 0)
                 {
-                    PackSaveItem(ref temporary, ref target, ref actualChar, count - c1);
+                    PackSaveItem(ref temporary, ref target, ref actualChar, count - tripleCount);
                 }
             }
             // The run is reset to "none pending" so the next call in PackData cannot write it
@@ -945,7 +938,7 @@ namespace Talvavio
         {
             // Two spare bytes beyond 480 give room for the last triple, written while target is
             // still below 480.
-            byte[] temporary = new byte[482];
+            byte[] temporary = new byte[MAX_MASTER_MAP_SIZE + 2];
             UInt16 actualChar = 0xFFFF;
             int actualCount = 0;
             int target = 0;
@@ -955,7 +948,7 @@ namespace Talvavio
                 return;
             }
 
-            for (int i = 0; i < 480; i++)
+            for (int i = 0; i < MAX_MASTER_MAP_SIZE; i++)
             {
                 // The limit stops a run at 258 so that it fits in a single triple.
                 if (data[i] == actualChar && actualCount < 0x03 + 0xFF)
@@ -984,13 +977,13 @@ namespace Talvavio
 
             // Packed output is used only if it is shorter than the 480-byte map. Otherwise data,
             // length and type stay unchanged and the map goes out unpacked.
-            if (target < 480)
+            if (target < MAX_MASTER_MAP_SIZE)
             {
                 data = new byte[target];
                 Array.Copy(temporary, data, target);
                 // Packing shrinks the payload from 480 to target bytes, so the declared length
                 // drops by the same amount that UnpackData later adds back.
-                header.lengthW -= (UInt16)(480 - target);
+                header.lengthW -= (UInt16)(MAX_MASTER_MAP_SIZE - target);
                 // The PACKED value is used as a flag on the type. UnpackData subtracts it again to
                 // get back the base type.
                 type |= (ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_PACKED);
@@ -1045,31 +1038,31 @@ namespace Talvavio
         /// Set network address that depend on module number and his internal addressings
         /// </summary>
         /// <param name="moduleNumber"></param>
-        /// <param name="componenetAddress"></param>
+        /// <param name="componentAddress"></param>
         /// <returns></returns>
-        public static int GetNetworkAddress(int master, int moduleNumber, int componenetAddress)
+        public static int GetNetworkAddress(int master, int moduleNumber, int componentAddress)
         {
             // Each module owns 256 addresses and each master owns 4096 (16 modules times 256).
             // Example: master 1, module 2, component 5 gives 4096 + 512 + 5 = 4613.
-            return moduleNumber * 256 + componenetAddress + master * 4096;
+            return moduleNumber * MAX_MODULE_ADDRESS + componentAddress + master * MAX_MASTER_ADDRESS_16;
         }
 
         /// <summary>
         /// Set network address that depend on module number and his internal addressings
         /// </summary>
         /// <param name="moduleNumber"></param>
-        /// <param name="componenetAddress"></param>
+        /// <param name="componentAddress"></param>
         /// <returns></returns>
-        public static int GetLocalAddress(int moduleNumber, int componenetAddress)
+        public static int GetLocalAddress(int moduleNumber, int componentAddress)
         {
             // This is the same layout without the master part. Example: module 2, component 5
             // gives 517.
-            return moduleNumber * 256 + componenetAddress;
+            return moduleNumber * MAX_MODULE_ADDRESS + componentAddress;
         }
 
-        public static int GetLocalSystemAddress(SystemModuleAddresses componenetAddress)
+        public static int GetLocalSystemAddress(SystemModuleAddresses componentAddress)
         {
-            return GetLocalAddress(MODULE_NUMBER.MODULE_SYSTEM.ToByte(), componenetAddress.ToByte());
+            return GetLocalAddress(MODULE_NUMBER.MODULE_SYSTEM.ToByte(), componentAddress.ToByte());
         }
 
         //
@@ -1133,13 +1126,13 @@ namespace Talvavio
         public static byte UnicodeToFont1(int unicode)
         {
             // Characters not found in any table become a space.
-            byte t = 0x20;
+            byte code = 0x20;
 
             // Codes from 0x20 up to 0x7B are the same in the font and are passed through
             // unchanged.
             if (unicode >= 0x20 && unicode < 0x7C)
             {
-                t = (byte)unicode;
+                code = (byte)unicode;
             }
             else
             {
@@ -1147,14 +1140,14 @@ namespace Talvavio
                 {
                     if (unicode == UniTab[i])
                     {
-                        t = (byte)i;
+                        code = (byte)i;
 
                         // Table entries from index 0x20 onward map to font codes starting at 0x7C,
                         // right after the direct range. Example: index 0x20 gives 0x7C. Entries
                         // below 0x20 map to their own index.
                         if (i >= 0x20)
                         {
-                            t += 0x7C - 0x20;
+                            code += 0x7C - 0x20;
                         }
 
                         break;
@@ -1165,9 +1158,9 @@ namespace Talvavio
                 // the same code point.
                 for (int i = 0; i < SpecUniChar.Length; i++)
                 {
-                    if (unicode == (UInt16)SpecUniChar[i])
+                    if (unicode == SpecUniChar[i])
                     {
-                        t = SpecUse[i];
+                        code = SpecUse[i];
                         break;
                     }
                 }
@@ -1179,11 +1172,11 @@ namespace Talvavio
                 case 0x2026:
                 case 0x2116:
                 case 0x2122:
-                    t = 0x20;
+                    code = 0x20;
                     break;
             }
 
-            return (byte)t;
+            return code;
         }
     }
 }

@@ -30,7 +30,7 @@ namespace Talvavio
         /// must stay below it.
         /// </summary>
         FUNCTION_DATA_REQUEST_WRITE_DATA = 0x80,
-        FUNCTION_DATA_REQUEST_ = 0x81,
+        FUNCTION_DATA_REQUEST_END = 0x81,
     }
     //------------------------------------------------------------------------------
 }
