@@ -19,7 +19,7 @@ namespace Talvavio
 
         private List<CieMessageClass> outgoingMessages = new List<CieMessageClass>();
         public int incomingBytesSeconds = 0;
-        protected RemoteDisplayData[] RemoteDisplayBuffer = new RemoteDisplayData[100];
+        protected RemoteDisplayData[] RemoteDisplayBuffer = new RemoteDisplayData[CieMessageClass.MAX_REMOTE_DISPLAY_POSITIONS];
         protected bool CanSend = false;
         protected bool IsSending = false;
         private bool disposedValue = false;
@@ -34,7 +34,7 @@ namespace Talvavio
             // connectionText null.
             if (connectionText.Trim() == "")
                 connectionText = viewModel.SelectedProfile?.PortNamesSelectedItem;
-            LastStatus.userLedState = new byte[4];
+            LastStatus.userLedState = new byte[CieMessageClass.MAX_USER_LED];
 
             IConnection connection = null;
             if (viewModel.SelectedProfile?.PortNamesSelectedItem == LocalizationData.GetLocalizedText(TEXT.LAN))
@@ -51,10 +51,9 @@ namespace Talvavio
             }
 
             this.connection = new UniversalConnection(connection,
-                ProcessMessage, ConnectionLostB, (UniversalConnection.CheckForMessageDelegate)CieMessageClass.CheckForMessageUniversal, OnClosing);
+                ProcessMessage, OnConnectionLost, CieMessageClass.CheckForMessageUniversal, OnClosing);
 
-            System.Threading.ThreadStart ths = Worker_UniversalCommunication;
-            Thread = new System.Threading.Thread(ths) { IsBackground = true };
+            Thread = new System.Threading.Thread(Worker_UniversalCommunication) { IsBackground = true };
             Thread.Start();
 
             // Due time 0 makes the first version request go out immediately, then every 5000 ms.
@@ -125,7 +124,7 @@ namespace Talvavio
                     if (!CheckOutgoingData())
                     {
                         if (!connection.CheckPortData())
-                            System.Threading.Thread.Sleep(10);
+                            System.Threading.Thread.Sleep(UniversalConnection.WORKER_SLEEP_MS);
                     }
                 }
                 catch (Exception e)
@@ -157,7 +156,7 @@ namespace Talvavio
         }
 
         #region Connection lost
-        public void ConnectionLostB(bool lost)
+        public void OnConnectionLost(bool lost)
         {
             // Ignored during shutdown so that closing the link raises no alarm sound or window.
             if (IsCancelRequested) return;
@@ -338,23 +337,23 @@ namespace Talvavio
 
             // If any one of the four user LEDs changed, all four are set up again, and then the
             // loop stops.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < CieMessageClass.MAX_USER_LED; i++)
             {
                 if (response.userLedState[i] != lastStatus.userLedState[i])
                 {
-                    for (int i2 = 0; i2 < 4; i2++)
+                    for (int j = 0; j < CieMessageClass.MAX_USER_LED; j++)
                     {
                         // Only the low three bits select the timer entry, so the index is 0 to 7.
-                        viewModel.LedUserColorTimer[i2].LedColorTimerSetup(LedColorTimer.LedUserTimerItems[response.userLedState[i2] & 0b111]);
+                        viewModel.LedUserColorTimer[j].LedColorTimerSetup(LedColorTimer.LedUserTimerItems[response.userLedState[j] & 0b111]);
                     }
                     break;
                 }
             }
             if (response.flags != lastStatus.flags || response.alarm != lastStatus.alarm)
             {
-                viewModel.LedT1ColorTimer.LedColorTimerSetup(LedColorTimer.LedT1TimerItems[(byte)response.alarm]);
-                viewModel.LedT2ColorTimer.LedColorTimerSetup(LedColorTimer.LedT2TimerItems[(byte)response.alarm]);
-                viewModel.LedAlarmNewColorTimer.LedColorTimerSetup(LedColorTimer.LedAlarmNewTimerItems[(byte)response.alarm]);
+                viewModel.LedT1ColorTimer.LedColorTimerSetup(LedColorTimer.LedT1TimerItems[response.alarm]);
+                viewModel.LedT2ColorTimer.LedColorTimerSetup(LedColorTimer.LedT2TimerItems[response.alarm]);
+                viewModel.LedAlarmNewColorTimer.LedColorTimerSetup(LedColorTimer.LedAlarmNewTimerItems[response.alarm]);
                 viewModel.LedOffBrush = LedColorTimer.LedStateBrush[Common.GetFlag(response.flags, RemoteDisplayStatusDataFlags.LED_OFF)];
                 viewModel.LedTestBrush = LedColorTimer.LedStateBrush[Common.GetFlag(response.flags, RemoteDisplayStatusDataFlags.LED_TEST)];
                 // A system error also forces the general error LED to entry 2 and overrides the
@@ -375,10 +374,10 @@ namespace Talvavio
             // the state stays the base state, and with level 3 it becomes base + 2. The code
             // assumes an alarm level of at least 1 whenever the panel sends the base state.
             if (response.buzzerState == BUZZER_STATE.BUZZER_STATE_ALARM_BASE)
-                response.buzzerState = (BUZZER_STATE)((byte)response.buzzerState + (byte)response.alarm - 1);
+                response.buzzerState = (BUZZER_STATE)((byte)response.buzzerState + response.alarm - 1);
             // Bit 6 of the flags overrides whatever buzzer state the panel sent with the
             // system-error sound.
-            if (Common.GetFlag(response.flags, (byte)0b0100_0000) > 0)
+            if (Common.GetFlag(response.flags, RemoteDisplayStatusDataFlags.SYSTEM_ERROR_ACUSTIC) > 0)
                 response.buzzerState = BUZZER_STATE.NADSTAVBA_BUZZER_STATE_SYSTEM_ERROR;
             // Applied after the override, so silencing also mutes the system error raised by bit
             // 6.
@@ -460,8 +459,7 @@ namespace Talvavio
 
             Header header = default(Header);
             object payload = null;
-            Boolean result = CieMessageClass.DecodeMessage(connectionText, message, ref header, ref payload);
-            if (result)
+            if (CieMessageClass.DecodeMessage(connectionText, message, ref header, ref payload))
             {
                 viewModel.IncomingBytesInternal += header.lengthW;
                 switch (header.frameControl)
@@ -519,7 +517,7 @@ namespace Talvavio
 
         public void StopEventDownload()
         {
-            eventRequestRequestedPosition = 65535;
+            eventRequestRequestedPosition = 0xFFFF;
             eventNewestRequest = false;
         }
 
@@ -556,7 +554,7 @@ namespace Talvavio
             {
                 functionNumber = FUNCTION_REQUEST.FUNCTION_REQUEST_REMOTE_DISPLAY_RESEND,
                 extendedAddress = 0,
-                parametersW = new Byte[] { 0, (Byte)position }
+                parametersW = new Byte[] { 0, position }
             };
             CieMessageClass requestMessage = new CieMessageClass();
             requestMessage.WriteStructureToList(requestHeader, requestPayload);
@@ -604,8 +602,8 @@ namespace Talvavio
             };
             // The key is always sent as exactly 40 bytes. A shorter key is padded with zeros, and
             // a longer one is cut off after 40.
-            requestPayload.pairingKey = new byte[40];
-            for (byte i = 0; i < 40; i++)
+            requestPayload.pairingKey = new byte[CieMessageClass.SSL_PAIRING_KEY_SIZE];
+            for (byte i = 0; i < CieMessageClass.SSL_PAIRING_KEY_SIZE; i++)
             {
                 if (viewModel.SelectedProfile?.PairingKey.Length > i)
                 {
@@ -842,8 +840,7 @@ namespace Talvavio
             {
                 // == on CieMessageClass compares by reference unless it is overloaded, so this
                 // only prevents the same instance from being queued twice.
-                var same = outgoingMessages.FirstOrDefault(m => messageOut == m);
-                if (same == null)
+                if (outgoingMessages.FirstOrDefault(m => messageOut == m) == null)
                 {
                     outgoingMessages.Add(messageOut);
                 }

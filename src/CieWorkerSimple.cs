@@ -76,12 +76,11 @@ namespace Talvavio
             connection = new UniversalConnection(
                 newConnection,
                 ProcessMessage,
-                ConnectionLostB,
+                OnConnectionLost,
                 CieMessageClass.CheckForMessageUniversal,
                 OnClosing);
 
-            ThreadStart ThreadWork = new ThreadStart(Worker_UniversalCommunication);
-            this.Thread = new Thread(ThreadWork);
+            this.Thread = new Thread(Worker_UniversalCommunication);
             Thread.IsBackground = true;
             Thread.Start();
 
@@ -136,7 +135,7 @@ namespace Talvavio
 
                     if (CheckOutgoingData() == false && connection.CheckPortData() == false)
                     {
-                        Thread.Sleep(10);
+                        Thread.Sleep(UniversalConnection.WORKER_SLEEP_MS);
                     }
                 }
                 catch (Exception ex)
@@ -192,7 +191,7 @@ namespace Talvavio
             RemoteDisplayVersionCheckRequest message = new RemoteDisplayVersionCheckRequest
             {
                 externalPassword = (ushort)profile.ExternalPassword,
-                start = Extentions.ToByte(start),
+                start = start.ToByte(),
             };
 
             CieMessageClass messageOut = new CieMessageClass();
@@ -203,7 +202,7 @@ namespace Talvavio
 
 
 
-        public void ConnectionLostB(bool lost)
+        public void OnConnectionLost(bool lost)
         {
         }
 
@@ -319,23 +318,23 @@ namespace Talvavio
         /// </summary>
         private void ProcessRemoteDisplayProfileRefreshResponse(Header header, RemoteDisplayProfileRefreshResponse response)
         {
-            profile.ProfileState.AlarmCount = response.activeStateCounterGlobal[Extentions.ToByte(ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ALARM)].ToString();
-            profile.ProfileState.OffCount = response.activeStateCounterGlobal[Extentions.ToByte(ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_OFF)].ToString();
-            profile.ProfileState.OutputCount = response.activeStateCounterGlobal[Extentions.ToByte(ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ACTIVE_OUTPUT)].ToString();
-            profile.ProfileState.ErrorCount = response.activeStateCounterGlobal[Extentions.ToByte(ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ERROR)].ToString();
-            profile.ProfileState.TestCount = response.activeStateCounterGlobal[Extentions.ToByte(ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_TEST)].ToString();
+            profile.ProfileState.AlarmCount = response.activeStateCounterGlobal[ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ALARM.ToByte()].ToString();
+            profile.ProfileState.OffCount = response.activeStateCounterGlobal[ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_OFF.ToByte()].ToString();
+            profile.ProfileState.OutputCount = response.activeStateCounterGlobal[ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ACTIVE_OUTPUT.ToByte()].ToString();
+            profile.ProfileState.ErrorCount = response.activeStateCounterGlobal[ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ERROR.ToByte()].ToString();
+            profile.ProfileState.TestCount = response.activeStateCounterGlobal[ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_TEST.ToByte()].ToString();
 
 
             IsCancelRequested = true;
 
-            profile.ProfileState.IsAlarm = response.activeStateCounterGlobal[Extentions.ToByte(ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ALARM)] > 0;
+            profile.ProfileState.IsAlarm = response.activeStateCounterGlobal[ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ALARM.ToByte()] > 0;
             // The states exclude each other: alarm takes priority over error, and calm means
             // neither is set.
-            profile.ProfileState.IsError = !profile.ProfileState.IsAlarm && (response.activeStateCounterGlobal[Extentions.ToByte(ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ERROR)] > 0);
+            profile.ProfileState.IsError = !profile.ProfileState.IsAlarm && (response.activeStateCounterGlobal[ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ERROR.ToByte()] > 0);
             profile.ProfileState.IsCalm = !profile.ProfileState.IsAlarm && !profile.ProfileState.IsError;
             // Alarm is the high byte and error the low byte, and the result is doubled. Example: 1
             // alarm and 3 errors give (1*256+3)*2 = 518.
-            profile.ProfileState.AlarmErrorCount = (response.activeStateCounterGlobal[Extentions.ToByte(ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ALARM)] * 256 + response.activeStateCounterGlobal[Extentions.ToByte(ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ERROR)]) * 2;
+            profile.ProfileState.AlarmErrorCount = (response.activeStateCounterGlobal[ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ALARM.ToByte()] * 256 + response.activeStateCounterGlobal[ACTIVE_STATE_TYPE.ACTIVE_STATE_TYPE_ERROR.ToByte()]) * 2;
         }
 
 
@@ -374,8 +373,8 @@ namespace Talvavio
             // The profile key is copied one char per byte into a fixed 40-byte field and
             // zero-padded. Characters past 40 are dropped, and the cast keeps only the low byte of
             // each char.
-            message.pairingKey = new byte[40];
-            for (byte i = 0; i < 40; i++)
+            message.pairingKey = new byte[CieMessageClass.SSL_PAIRING_KEY_SIZE];
+            for (byte i = 0; i < CieMessageClass.SSL_PAIRING_KEY_SIZE; i++)
             {
                 if (profile.PairingKey.Length > i)
                 {
@@ -402,8 +401,7 @@ namespace Talvavio
         {
             lock (outgoingMessages)
             {
-                var workingMessage = outgoingMessages.FirstOrDefault(m => messageOut == m);
-                if (workingMessage == null)
+                if (outgoingMessages.FirstOrDefault(m => messageOut == m) == null)
                     outgoingMessages.Add(messageOut);
             }
         }
