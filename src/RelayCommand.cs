@@ -52,7 +52,7 @@ namespace Talvavio
             {
                 bool result = true;
                 result &= int.TryParse(ViewModel.SelectedProfile?.IpPort, out int port);
-                result &= (port >= 0) && (port <= 65535);
+                result &= (port >= 0) && (port <= System.Net.IPEndPoint.MaxPort);
                 if (!result)
                 {
                     return false;

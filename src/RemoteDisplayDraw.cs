@@ -89,17 +89,17 @@ namespace Talvavio
         {
             // 320 / 8 = 40 bytes per row, times 240 rows, is 9600 bytes. Drawing goes to
             // BitmapInternal, and the shown bitmap changes only here.
-            byte[] bitmap = new byte[bitmapSize];
-            BitmapInternal.CopyPixels(bitmap, bitmapWidth / 8, 0);
-            Bitmap.WritePixels(new Int32Rect(0, 0, bitmapWidth, bitmapHeight), bitmap, bitmapWidth / 8, 0, 0);
+            byte[] pixels = new byte[bitmapSize];
+            BitmapInternal.CopyPixels(pixels, bitmapStride, 0);
+            Bitmap.WritePixels(new Int32Rect(0, 0, bitmapWidth, bitmapHeight), pixels, bitmapStride, 0, 0);
             
-            for(int i=0; i<bitmap.Length; i++)
+            for(int i=0; i<pixels.Length; i++)
             {
                 // 255 sets all eight bits, which is white in BlackWhite. Drawing clears bits to
                 // black, so the next frame starts from blank.
-                bitmap[i] = TalvavioTextColorDarkInt;
+                pixels[i] = TalvavioTextColorDarkInt;
             }
-            BitmapInternal.WritePixels(new Int32Rect(0, 0, bitmapWidth, bitmapHeight), bitmap, bitmapWidth / 8, 0, 0);
+            BitmapInternal.WritePixels(new Int32Rect(0, 0, bitmapWidth, bitmapHeight), pixels, bitmapStride, 0, 0);
         }
         /// <summary>
         /// Vykreslí jeden bod na souřadnici x, y
@@ -281,27 +281,27 @@ namespace Talvavio
         /// <param name="y2">Souřadnice koncového pixelu na ose y</param>
         public void DrawLine(int x1, int y1, int x2, int y2)
         {
-            int startX, deltaX, startY, deltaY, dx, dy, fraction;
+            int x, deltaX, y, deltaY, stepX, stepY, fraction;
 
             if (x1 < x2)
             {
-                dx = 1;
+                stepX = 1;
                 deltaX = x2 - x1;
             }
             else
             {
-                dx = -1;
+                stepX = -1;
                 deltaX = x1 - x2;
             }
 
             if (y1 < y2)
             {
-                dy = 1;
+                stepY = 1;
                 deltaY = y2 - y1;
             }
             else
             {
-                dy = -1;
+                stepY = -1;
                 deltaY = y1 - y2;
             }
 
@@ -310,25 +310,25 @@ namespace Talvavio
             if (deltaX > deltaY)
             {
                 // The sign is applied after the division, so truncation works on the magnitude.
-                fraction = 1000 * deltaY / deltaX * dx * dy;
+                fraction = 1000 * deltaY / deltaX * stepX * stepY;
                 // This turns y1 into the intercept at x = 0, so each point comes from the absolute
                 // x.
                 y1 -= (fraction * x1 / 1000);
-                for (startX = x1; startX != x2; startX += dx)
+                for (x = x1; x != x2; x += stepX)
                 {
-                    startY = y1 + ((fraction * startX) / 1000);
-                    DrawPixel(startX, startY);
+                    y = y1 + ((fraction * x) / 1000);
+                    DrawPixel(x, y);
                 }
             }
             else
             {
                 // A single point, with both deltas zero, has no slope.
-                fraction = (deltaY == 0) ? 0 : 1000 * deltaX / deltaY * dx * dy;
+                fraction = (deltaY == 0) ? 0 : 1000 * deltaX / deltaY * stepX * stepY;
                 x1 -= (fraction * y1 / 1000);
-                for (startY = y1; startY != y2; startY += dy)
+                for (y = y1; y != y2; y += stepY)
                 {
-                    startX = x1 + ((fraction * startY) / 1000);
-                    DrawPixel(startX, startY);
+                    x = x1 + ((fraction * y) / 1000);
+                    DrawPixel(x, y);
                 }
             }
 
@@ -355,7 +355,7 @@ namespace Talvavio
         /// </summary>
         public void DrawScrollbar(int railStart, int railEnd, int carStart, int carEnd)
         {
-            byte[] frailData = new byte[] { 0xEA, 0xD5 };
+            byte[] railData = new byte[] { 0xEA, 0xD5 };
             byte[] carData = new byte[] { 0xDE, 0xC0 };
             // The pattern byte is stored in a ushort, and its low byte comes first in memory on
             // little-endian, which gives one 8-pixel byte per row.
@@ -366,7 +366,7 @@ namespace Talvavio
                 {
                     // Rail rows alternate between two patterns by row parity. The first and last
                     // rows of the car use a separate pattern.
-                    pixel[0] = frailData[(y + 1) % 2];
+                    pixel[0] = railData[(y + 1) % 2];
                 }
                 else if (y == carStart || y == carEnd)
                 {
@@ -377,7 +377,7 @@ namespace Talvavio
                     pixel[0] = carData[0];
                 }
                 // Each row is written to the rightmost 8 columns, 312..319.
-                WritePixels(0, 0, 8, 1, pixel, 2, 320 - 8, y);
+                WritePixels(0, 0, 8, 1, pixel, 2, bitmapWidth - 8, y);
             }
         }
     }

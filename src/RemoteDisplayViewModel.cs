@@ -97,7 +97,7 @@ namespace Talvavio
         /// The value is divided by 100 and formatted with the current culture: 1800 gives "18", and
         /// 1850 gives "18.5" or "18,5" depending on the culture.
         /// </summary>
-        public static string VersionText => (((double)version) / 100.0).ToString();
+        public static string VersionText => (version / 100.0).ToString();
 
         public EventsPageRD EventsWindow;
         public ICollectionView EventsDataView;
@@ -265,7 +265,7 @@ namespace Talvavio
             ConnectCommand?.ChangeCanExecute();
         }
 
-        private LedColorTimer ledT1ColorTime;
+        private LedColorTimer ledT1ColorTimer;
         private LedColorTimer ledT2ColorTimer;
         private LedColorTimer ledAlarmNewColorTimer;
         private LedColorTimer[] ledUserColorTimer;
@@ -274,10 +274,10 @@ namespace Talvavio
 
         public LedColorTimer LedT1ColorTimer
         {
-            get => ledT1ColorTime;
+            get => ledT1ColorTimer;
             set
             {
-                ledT1ColorTime = value;
+                ledT1ColorTimer = value;
                 OnPropertyChanged("LedT1ColorTimer");
             }
         }
@@ -525,7 +525,7 @@ namespace Talvavio
         /// </summary>
         public void RemoteDisplayViewModelInit()
         {
-            LedUserColorTimer = new LedColorTimer[4];
+            LedUserColorTimer = new LedColorTimer[CieMessageClass.MAX_USER_LED];
 
             LedOffBrush = LedColorTimer.LedStateOffBrush;
             LedTestBrush = LedColorTimer.LedStateOffBrush;
@@ -534,7 +534,7 @@ namespace Talvavio
             LedT1ColorTimer = new LedColorTimer(LedColorTimer.LedVpTimerItemsOff);
             LedT2ColorTimer = new LedColorTimer(LedColorTimer.LedVpTimerItemsOff);
             LedAlarmNewColorTimer = new LedColorTimer(LedColorTimer.LedVpTimerItemsOff);
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < CieMessageClass.MAX_USER_LED; i++)
             {
                 LedUserColorTimer[i] = new LedColorTimer(LedColorTimer.LedUserTimerItemsOff);
             }
@@ -603,7 +603,7 @@ namespace Talvavio
             LedT2ColorTimer.LedColorTimerSetup(LedColorTimer.LedVpTimerItemsOff);
             LedAlarmNewColorTimer.LedColorTimerSetup(LedColorTimer.LedVpTimerItemsOff);
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < CieMessageClass.MAX_USER_LED; i++)
             {
                 LedUserColorTimer[i].LedColorTimerSetup(LedColorTimer.LedUserTimerItemsOff);
             }
@@ -941,17 +941,17 @@ namespace Talvavio
                             // Vynulovat stav profilů
                             p.ProfileState.ClearState();
                             // Vytvořit workera simple profilů a nastavit mu profil p
-                            CieWorkerSimple mCieWorker = new CieWorkerSimple(p);
+                            CieWorkerSimple worker = new CieWorkerSimple(p);
                             // Ten se pak připojí k profilu a získá data a přiřadí je tomu profilu
                             // K profilu stav a nalistovaná stránka
                             // Tyto položky se pak zobrazí pro každý jeden profil ve wpf stránce Profily
-                            RefreshCieWorkers.Add(mCieWorker);
+                            RefreshCieWorkers.Add(worker);
                         }
                         catch (Exception ex)
                         {
                             // A profile whose worker cannot be created is logged, and the loop
                             // goes on with the next one.
-                            Log.WriteConnectionLine(LogType.Error, p.Name, "Chyba {0}", ex.Message.ToString());
+                            Log.WriteConnectionLine(LogType.Error, p.Name, "Chyba {0}", ex.Message);
                         }
                         // Workers are started 150 ms apart. With 10 profiles the loop lasts at
                         // least 1.5 s.
@@ -1023,7 +1023,7 @@ namespace Talvavio
                 LedAlarmNewColorTimer.Dispose();
                 LedT1ColorTimer.Dispose();
                 ledT2ColorTimer.Dispose();
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < CieMessageClass.MAX_USER_LED; i++)
                 {
                     LedUserColorTimer[i].Dispose();
                 }
