@@ -48,7 +48,7 @@ namespace Talvavio
             // Each non-blank box among the three must match, and a box matches when any of five
             // columns contains its text, case-insensitively. With "alarm" and "12" set, only rows
             // holding both remain.
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < RemoteDisplayViewModel.EventFiltersCount; i++)
             {
                 // projdi sloupce a aplikuj nastavený filtr
                 if (!string.IsNullOrWhiteSpace(ViewModel.Filter[i]))
@@ -88,12 +88,10 @@ namespace Talvavio
         private void View_ScrollChanged(object sender, ScrollChangedEventArgs e)
         {
             ListView listView = (ListView)sender;
-            // totální velikost scrollbaru
-            double totalScrollHeight = e.ExtentHeight;
             // počet položek v rámci scrollbaru
             int currentCount = listView.Items.Count;
             // výpočet posuvu na konec a naplnění viewdatamodelu tímto výsledkem
-            if ((currentCount - ViewModel.ScrollLastCountEvent) + (e.VerticalOffset + e.ViewportHeight) >= totalScrollHeight)
+            if ((currentCount - ViewModel.ScrollLastCountEvent) + (e.VerticalOffset + e.ViewportHeight) >= e.ExtentHeight)
             {
                 ViewModel.IsScrolledToBottomEvent = true;
             }

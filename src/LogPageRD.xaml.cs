@@ -37,11 +37,10 @@ namespace Talvavio
         private void View_ScrollChanged(object sender, ScrollChangedEventArgs e)
         {
             var list = (ListView)sender;
-            double extentHeight = e.ExtentHeight;
             int itemsCount = list.Items.Count;
             // Items added since the last scroll event count as slack. Example: 2 new items, offset
             // 50, viewport 20 and extent 72 give 2+50+20 = 72, which still counts as the bottom.
-            if (itemsCount - ViewModel.ScrollLastCount + e.VerticalOffset + e.ViewportHeight >= extentHeight)
+            if (itemsCount - ViewModel.ScrollLastCount + e.VerticalOffset + e.ViewportHeight >= e.ExtentHeight)
             {
                 ViewModel.IsScrolledToBottomLog = true;
             }

@@ -52,9 +52,7 @@ namespace Talvavio
         {
             ViewModel.CheckDisconnected();
 
-            var item = sender as ListViewItem;
-
-            ViewModel.SelectedProfile = item?.DataContext as Profile;
+            ViewModel.SelectedProfile = (sender as ListViewItem)?.DataContext as Profile;
             ViewModel.ChangeMainContent(Page.Classic);
         }
 
